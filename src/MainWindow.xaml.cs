@@ -842,6 +842,7 @@ namespace bichronizer
             mainPanel.Children.Add(cmellipse);
             mainPanel.Children.Add(cm_centerhand);
             mainPanel.Children.Add(cm_clockbrandname);
+            mainPanel.Children.Add(cm_clockeventname);
             mainPanel.Children.Add(cm_hrshand);
             mainPanel.Children.Add(cm_minshand);
             mainPanel.Children.Add(cm_secshand);
@@ -1312,12 +1313,7 @@ namespace bichronizer
                 MessageBox.Show(tx.Message, "Bichronizer: Warning", MessageBoxButton.OK, MessageBoxImage.Asterisk);
                 Close();
             }
-            // Topmost is only ever switched on here. Unchecking "stay visible" does not clear it
-            // in this path.
-            if (cm_actstaytop.IsChecked == true)
-            {
-                this.Topmost = true;
-            }
+            this.Topmost = cm_actstaytop.IsChecked == true;
         }
 
 
@@ -1851,11 +1847,9 @@ namespace bichronizer
             // is blank.
             cm_actbackgroundtxtbx.Text = " ";
             cm_acteventdatetxtbx.Text = DateTime.Now.AddYears(1).Year.ToString() + "/01/01";
-            // Replaces the "/01/01" text just above. It takes the same day next year and steps
-            // back DayOfYear - 2 days: on day 100 it steps back 98. That lands on the second day
-            // of next year when day numbers line up across the two years. ToShortDateString uses
-            // the current culture, and that is the form DateTime.Parse reads back.
-            cm_acteventdatetxtbx.Text=DateTime.Now.AddYears(1).AddDays(2 - DateTime.Now.DayOfYear).ToShortDateString();
+            // Replaces the "/01/01" text just above with 1 January of next year. ToShortDateString
+            // uses the current culture, and that is the form DateTime.Parse reads back.
+            cm_acteventdatetxtbx.Text=new DateTime(DateTime.Now.Year + 1, 1, 1).ToShortDateString();
             cm_acteventtimetxtbx.Text = "00:00:00";
             cm_acteventnametxtbx.Text = "NEW YEAR "+DateTime.Now.AddYears(1).Year.ToString();
             cm_acteventnametxtbx.FontFamily = this.FontFamily;
@@ -2144,7 +2138,7 @@ namespace bichronizer
                 cmdefaultdir = "c:\\";
             }
             cmfloadfile.InitialDirectory = cmdefaultdir;
-            cmfloadfile.Filter = "Graphics |*.gif;*.jpg;*.jpeg;*.bmp;*.pgn;*.tif;*.icon";
+            cmfloadfile.Filter = "Graphics |*.gif;*.jpg;*.jpeg;*.bmp;*.png;*.tif;*.ico";
             cmfloadfile.FilterIndex = 0;
             cmfloadfile.Multiselect = false;
             cmfloadfile.CheckFileExists = true;
