@@ -1424,10 +1424,9 @@ namespace bichronizer
             cmsetup_win.MaxHeight = 550;
             cmsetup_win.MinWidth = 550;
             cmsetup_win.Top = 30;
-            // Placed 500 px plus this window's width left of the screen's right edge, so it sits
-            // beside the clock. At this point in the constructor this.Width has not yet been set
-            // to 400.
-            cmsetup_win.Left = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width - 500 - this.Width;
+            // Placed 500 px plus the clock's fixed width of 400 left of the screen's right edge, so
+            // it sits beside the clock, which cm_bichronizerclockrun sizes to 400.
+            cmsetup_win.Left = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width - 500 - 400;
             //window title
             Label cm_setup_win_title_lbl = new Label();
             cm_setup_win_title_lbl.Content = "Window title";
