@@ -1974,9 +1974,9 @@ namespace bichronizer
             cm_acteventnametxtbx.Foreground = cm_tmpeventnametxtbx.Foreground;
             cm_acteventcolortxtbx.Text = cm_tmpeventcolortxtbx.Text;
             DateTime cm_showpockerdate=new DateTime();
-            // The cast needs a selected date. The picker is seeded with one in setup and defaults,
-            // and clearing it in the picker leaves it null.
-            cm_showpockerdate = (DateTime)cm_eventdatepiker.SelectedDate;
+            // The picker is seeded with a date in setup and defaults. Clearing it leaves it null,
+            // and then the active event date is kept.
+            cm_showpockerdate = cm_eventdatepiker.SelectedDate ?? DateTime.Parse(cm_acteventdatetxtbx.Text.Trim());
             // Stored as a culture short date so the clock's DateTime.Parse reads it back under the
             // same culture.
             cm_tmpeventdatetxtbx.Text = cm_showpockerdate.ToShortDateString();
@@ -2229,9 +2229,10 @@ namespace bichronizer
             }
             cmfullfilename = cmdefaultdir + "\\" + cmfullfilename;
             System.Drawing.Color cmcolor = System.Drawing.Color.AliceBlue;
+            System.IO.StreamReader cmstreamfromfile = null;
                    try
                    {//reading configuration files
-                       System.IO.StreamReader cmstreamfromfile = new System.IO.StreamReader(cmfullfilename);
+                       cmstreamfromfile = new System.IO.StreamReader(cmfullfilename);
                        cmfileline = cmstreamfromfile.ReadLine();
                        cm_actbgroundopacitytxtbx.Text = cmfileline;
                        cmfileline = cmstreamfromfile.ReadLine();
@@ -2368,6 +2369,15 @@ namespace bichronizer
                        else
                        {
                            MessageBox.Show(tx.Message, "Bichronizer: Read Warning", MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                       }
+                   }
+                   finally
+                   {
+                       // A short or unparsable file ends the try before its Close, so the file
+                       // is released here too, and a later Save can overwrite it.
+                       if (cmstreamfromfile != null)
+                       {
+                           cmstreamfromfile.Close();
                        }
                    }
         }
