@@ -1435,10 +1435,10 @@ namespace bichronizer
             Button cmuserset = new Button();
             cmuserset.Content = "Color";
             // Colour and font handlers tell buttons apart by Name, so these strings must match the
-            // comparisons in cm_eventcolorlbl_Click and cm_changefont exactly.
+            // comparisons in cm_colorbtn_Click and cm_changefont exactly.
             cmuserset.Name = "cm_usercolorbtn";
             cmuserset.Margin = new Thickness(420, 100, 0, 0);
-            cmuserset.Click += new RoutedEventHandler(cm_eventcolorlbl_Click);
+            cmuserset.Click += new RoutedEventHandler(cm_colorbtn_Click);
             cm_userfontbtn.Content = "Font";
             cm_userfontbtn.Name = "cm_userfontbtn";
             cm_userfontbtn.Margin = new Thickness(470, 100, 0, 0);
@@ -1450,7 +1450,7 @@ namespace bichronizer
             cm_eventnmcolorbtn.Content = "Color";
             cm_eventnmcolorbtn.Name = "cm_eventnmcolorbtn";
             cm_eventnmcolorbtn.Margin = new Thickness(420, 150, 0, 0);
-            cm_eventnmcolorbtn.Click += new RoutedEventHandler(cm_eventcolorlbl_Click);
+            cm_eventnmcolorbtn.Click += new RoutedEventHandler(cm_colorbtn_Click);
             cm_eventnmfontbtn.Content = "Font";
             cm_eventnmfontbtn.Name = "cm_eventnmfontbtn";
             cm_eventnmfontbtn.Margin = new Thickness(470, 150, 0, 0);
@@ -1486,7 +1486,7 @@ namespace bichronizer
             cm_cclfacecolorbtn.Content = "Inner circle";
             cm_cclfacecolorbtn.Name = "cm_cclfacecolorbtn";
             cm_cclfacecolorbtn.Margin = new Thickness(200, 270, 0, 0);
-            cm_cclfacecolorbtn.Click += new RoutedEventHandler(cm_eventcolorlbl_Click);
+            cm_cclfacecolorbtn.Click += new RoutedEventHandler(cm_colorbtn_Click);
 
             cm_cclrwndcolorlbl.Content = "Clock circle";
             cm_cclrwndcolorlbl.Foreground = cm_tmpcclrwndcolortxtbx.Foreground;
@@ -1494,7 +1494,7 @@ namespace bichronizer
             cm_cclrwndcolorbtn.Content = "Outer circle";
             cm_cclrwndcolorbtn.Name = "cm_cclrwndcolorbtn";
             cm_cclrwndcolorbtn.Margin = new Thickness(290, 270, 0, 0);
-            cm_cclrwndcolorbtn.Click += new RoutedEventHandler(cm_eventcolorlbl_Click);
+            cm_cclrwndcolorbtn.Click += new RoutedEventHandler(cm_colorbtn_Click);
             Button cm_bckgrnd_btn = new Button();
             cm_bckgrnd_btn.Content = "Background";
             cm_bckgrnd_btn.Margin = new Thickness(10, 330, 0, 0);
@@ -1530,28 +1530,28 @@ namespace bichronizer
             cm_hrscolorbtn.Content = "Hour hand";
             cm_hrscolorbtn.Name = "cm_hrscolorbtn";
             cm_hrscolorbtn.Margin = new Thickness(120, 240, 0, 0);
-            cm_hrscolorbtn.Click += new RoutedEventHandler(cm_eventcolorlbl_Click);
+            cm_hrscolorbtn.Click += new RoutedEventHandler(cm_colorbtn_Click);
 
             cm_tmpminscolortxtbx.Text = "Minute Hand";
             cm_tmpminscolortxtbx.Margin = new Thickness(260, 240, 0, 0);
             cm_minscolorbtn.Content = "Minute hand";
             cm_minscolorbtn.Name = "cm_minscolorbtn";
             cm_minscolorbtn.Margin = new Thickness(200, 240, 0, 0);
-            cm_minscolorbtn.Click += new RoutedEventHandler(cm_eventcolorlbl_Click);
+            cm_minscolorbtn.Click += new RoutedEventHandler(cm_colorbtn_Click);
 
             cm_tmpsecscolortxtbx.Text = "Seconds Hand";
             cm_tmpsecscolortxtbx.Margin = new Thickness(110, 240, 0, 0);
             cm_secscolorbtn.Content = "Seconds hand";
             cm_secscolorbtn.Name = "cm_secscolorbtn";
             cm_secscolorbtn.Margin = new Thickness(290, 240, 0, 0);
-            cm_secscolorbtn.Click += new RoutedEventHandler(cm_eventcolorlbl_Click);
+            cm_secscolorbtn.Click += new RoutedEventHandler(cm_colorbtn_Click);
 
             cm_tmpnumcolortxtbx.Text = "Clock Numbers";
             cm_tmpnumcolortxtbx.Margin = new Thickness(110, 270, 0, 0);
             cm_numcolorbtn.Content = "Numbers";
             cm_numcolorbtn.Name = "cm_numcolorbtn";
             cm_numcolorbtn.Margin = new Thickness(120, 270, 0, 0);
-            cm_numcolorbtn.Click += new RoutedEventHandler(cm_eventcolorlbl_Click);
+            cm_numcolorbtn.Click += new RoutedEventHandler(cm_colorbtn_Click);
 
             cm_tmpcclrwndcolortxtbx.Text = "Clock circle";
             cm_tmpcclrwndcolortxtbx.Margin = new Thickness(110, 270, 0, 0);
@@ -2012,7 +2012,7 @@ namespace bichronizer
         /// the dialog and which controls receive the result. A button whose name is not listed gets
         /// black as its start colour and changes nothing.
         /// </summary>
-        private void cm_eventcolorlbl_Click(object sender, RoutedEventArgs e)
+        private void cm_colorbtn_Click(object sender, RoutedEventArgs e)
         {
             System.Windows.Forms.ColorDialog cmclrdlg = new System.Windows.Forms.ColorDialog();
             System.Drawing.Color cmcolor = new System.Drawing.Color();
