@@ -2124,7 +2124,6 @@ namespace bichronizer
         private void cm_changebackground(object sender, System.EventArgs e)
         {
             string cmdefaultdir = "";
-            Button cmbtn = (Button)sender;
             Microsoft.Win32.OpenFileDialog cmfloadfile = new Microsoft.Win32.OpenFileDialog();
             cmdefaultdir = Environment.GetFolderPath(Environment.SpecialFolder.MyPictures);
             // GetFolderPath returns an empty string when the folder does not exist, so a fixed
@@ -2217,7 +2216,6 @@ namespace bichronizer
             string cmdefaultdir = "";
             string cmfullfilename = "bichronizer.cwn";
             string cmfileline = "";
-            string cmfileline2 = "";
             int cmred = 0, cmblue = 0, cmgreen = 0, cmalpha = 0;
             cmdefaultdir = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
             if (cmdefaultdir.Length == 0)
@@ -2273,8 +2271,8 @@ namespace bichronizer
                        {
                            cm_actimagechk.IsChecked = false;
                        }
-                       cmfileline2 = cmstreamfromfile.ReadLine();
-                       if (cmfileline2 == "True")
+                       cmfileline = cmstreamfromfile.ReadLine();
+                       if (cmfileline == "True")
                        {
                            cm_actstaytop.IsChecked = true;
                        }
@@ -2394,8 +2392,7 @@ namespace bichronizer
             System.Windows.Media.Brush cmbrushname = Brushes.Black;
             try
             {
-                System.Windows.Media.SolidColorBrush cmt = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(cmcolor.A, cmcolor.R, cmcolor.G, cmcolor.B));
-                cmbrushname = cmt;
+                cmbrushname = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(cmcolor.A, cmcolor.R, cmcolor.G, cmcolor.B));
             }
             catch (System.Exception tx)
             {
@@ -3010,16 +3007,14 @@ namespace bichronizer
             System.Windows.Forms.FontDialog cmfontdlg = new System.Windows.Forms.FontDialog();
             try
             {
-                System.Drawing.Font cmfont, cmfonttmp;
+                System.Drawing.Font cmfont;
                 if (cmbtn.Name.Trim() == "cm_userfontbtn")
                 {
-                    cmfonttmp = new System.Drawing.Font(cm_tmpbrandtxtbx.FontFamily.Source, (float)cm_tmpbrandtxtbx.FontSize);
-                    cmfontdlg.Font = cmfonttmp;
+                    cmfontdlg.Font = new System.Drawing.Font(cm_tmpbrandtxtbx.FontFamily.Source, (float)cm_tmpbrandtxtbx.FontSize);
                 }
                 if (cmbtn.Name.Trim() == "cm_eventnmfontbtn")
                 {
-                    cmfonttmp = new System.Drawing.Font(cm_tmpeventnametxtbx.FontFamily.Source, (float)cm_tmpeventnametxtbx.FontSize);
-                    cmfontdlg.Font = cmfonttmp;
+                    cmfontdlg.Font = new System.Drawing.Font(cm_tmpeventnametxtbx.FontFamily.Source, (float)cm_tmpeventnametxtbx.FontSize);
                 }
                 System.Windows.Forms.DialogResult cmresult = System.Windows.Forms.DialogResult.None;
                 cmresult = cmfontdlg.ShowDialog();
@@ -3031,7 +3026,7 @@ namespace bichronizer
                         // SizeInPoints is passed straight into FontSize, which WPF measures in
                         // device-independent pixels, so the rendered size differs from the size
                         // picked in the dialog.
-                        cm_tmpeventnametxtbx.FontSize = (double)cmfont.SizeInPoints;
+                        cm_tmpeventnametxtbx.FontSize = cmfont.SizeInPoints;
                         foreach (System.Windows.Media.FontFamily font in Fonts.SystemFontFamilies)
                         {
                             if (font.Source.ToUpper().Trim() == cmfont.FontFamily.Name.ToUpper().Trim())
@@ -3042,7 +3037,7 @@ namespace bichronizer
                     }
                     if (cmbtn.Name.Trim() == "cm_userfontbtn")
                     {
-                        cm_tmpbrandtxtbx.FontSize = (double)cmfont.SizeInPoints;
+                        cm_tmpbrandtxtbx.FontSize = cmfont.SizeInPoints;
                         foreach (System.Windows.Media.FontFamily font in Fonts.SystemFontFamilies)
                         {
                             if (font.Source.ToUpper().Trim() == cmfont.FontFamily.Name.ToUpper().Trim())
